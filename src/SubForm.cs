@@ -323,8 +323,8 @@ namespace form
 					canvas_.SetLinearFilterEnable(apdat_.save_.ints[3] == 1);
 					if (GameForm.ModeForm == 0)
 					{
-						// The loop keeps the highest index whose research time is above 0. Index 0
-						// is never shown, because the check below is kenkyuI > 0.
+						// The loop keeps the highest index whose research time is above 0; -1 means
+						// none is under research.
 						int kenkyuI = -1;
 						for (int v = 0; v < GameForm.KentikuMax; v++)
 						{
@@ -333,7 +333,7 @@ namespace form
 								kenkyuI = v;
 							}
 						}
-						if (kenkyuI > 0)
+						if (kenkyuI >= 0)
 						{
 							// Panels on the right are placed from the game width minus the side
 							// bars. For example, with width 240 and no side bar, bsx = 78.

@@ -686,7 +686,7 @@ namespace form
 
 					// Paging state is synchronised here. select_ follows the rule StatusY*2 +
 					// page*2 + StatusX.
-					if (GameForm.StatusY == (select_ - scrollValue_ * 2) / 2 || GameForm.FormPageNow != scrollValue_)
+					if (select_ != GameForm.StatusY * 2 + scrollValue_ * 2 + GameForm.StatusX || GameForm.FormPageNow != scrollValue_)
 					{
 						scrollValue_ = GameForm.FormPageNow;
 						select_ = GameForm.StatusY * 2 + scrollValue_ * 2 + GameForm.StatusX;
@@ -1015,7 +1015,7 @@ namespace form
 					g.SetColor(204, 238, 246);
 					g.FillRect(0, view_.GetGameHeight() - 40 + 0, ggw, 1);
 					g.SetColor(159, 231, 230);
-					g.FillRect(38, view_.GetGameHeight() - 38, ggw - gox * 2, 27 + 8);
+					g.FillRect(gox, view_.GetGameHeight() - 38, ggw - gox * 2, 27 + 8);
 					g.SetColor(207, 240, 218);
 					g.FillRect(gox + 1, view_.GetGameHeight() - 40 + 3, ggw - gox * 2 - 2, 27 + 6);
 					g.SetColor(238, 252, 189);

@@ -212,6 +212,13 @@ public class ScreenTests
 		Assert.Contains("DrawString 228,304 48x12 #1E1E1E 1200万円", frame);
 		// A tab's Margin widens its box up and to the left.
 		Assert.Equal(0x50000, game.Touch(48, 29).value_);
+		// Moving the cursor down a row on the same page moves the selection with it.
+		GameForm.StatusY = 1;
+		Frame(game);
+		Assert.Equal(3, ((SubForm)game.formMan_.GetTopForm()).select_);
+		GameForm.StatusX = 0;
+		Frame(game);
+		Assert.Equal(2, ((SubForm)game.formMan_.GetTopForm()).select_);
 	}
 
 	[Fact]

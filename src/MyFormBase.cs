@@ -15,7 +15,6 @@ namespace form
 	public class MyFormBase : kairo.unity.form.FormBase
 	{
 		public const int TITLE_HEIGHT = 18;
-		public const int TYPE_TEST2 = 10;
 		public const int TYPE_SAVE_MENU = 12;
 		public const int TYPE_TEST = 20;
 		// Indices into a settings window's DEF array: top, right, bottom, left of the window, two
@@ -129,7 +128,7 @@ namespace form
 					g.SetColor(251, 179, 36);
 					g.FillRect(x + 2, y + 3 + 27 * i, width - 4, 24);
 				}
-				g.SetColor(60, 40, TYPE_TEST);
+				g.SetColor(60, 40, 20);
 				g.DrawString(items[i], x + 8, y + 3 + 27 * i + 6);
 				GameView.AddTouch(g, 2, x, y + 3 + 27 * i, width, 27, 0x20000 | i);
 			}

@@ -123,17 +123,17 @@ namespace form
 				{
 					GameForm.List[GameForm.ListMax++] = i;
 				}
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "ダイアログ " + (GameForm.FormX + 1));
+				GameForm.DrawWindow(g, 220, 170, 10, "ダイアログ " + (GameForm.FormX + 1));
 				if (Active())
 				{
 					// The arrow x shifts by frame_ % 20 / 5, so the scroll arrows bob through 0 to
 					// 3 px.
-					GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, 18);
 					GameView.AddTouch(g, 1, 203 + frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 1, 18);
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				g.SetColor(159, 189, 255);
-				g.FillRect(24f, (float)(106 + TITLE_HEIGHT * GameForm.StatusY - 13), 189f, 14f);
+				g.FillRect(24f, (float)(106 + 18 * GameForm.StatusY - 13), 189f, 14f);
 				// When the cursor row or the scroll offset in GameForm no longer matches select_
 				// and scrollValue_, both are rebuilt from GameForm. The invariant is select_ =
 				// StatusY + scrollValue_.
@@ -149,12 +149,12 @@ namespace form
 					// leaves the remaining rows empty.
 					if (GameForm.FormY + i < GameForm.ListMax)
 					{
-						g.DrawString("リスト " + GameForm.List[GameForm.FormY + i], 28f, (float)(106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU));
-						GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * i - 13 - 2, 189, TITLE_HEIGHT, 0x20000 | scrollValue_ + i, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
+						g.DrawString("リスト " + GameForm.List[GameForm.FormY + i], 28f, (float)(106 + 18 * i - 12));
+						GameView.AddTouch(g, 10, 24, 106 + 18 * i - 13 - 2, 189, 18, 0x20000 | scrollValue_ + i, TouchOption.Create(18).Margin(20, 20, 0, 0));
 					}
 				}
 				// The scroll bar touch is told about the total item count and the 6 visible rows.
-				GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 0x40000, TouchOption.Create(GameForm.ListMax, 6, 0x20000));
+				GameView.AddTouch(g, 12, 219, 86, 3, 107, 0x40000, TouchOption.Create(GameForm.ListMax, 6, 0x20000));
 			}
 			else if (type_ == 9)
 			{
@@ -216,7 +216,7 @@ namespace form
 					for (int i = 0; i < GameForm.MenuListMax; i++)
 					{
 						GameView.AddTouch(g, 8, bsx, bsy + 27 * i + 2, 60 * pct / 100, 21 * pct / 100, 0xC0000 | i);
-						g.DrawScaledImage(GameForm.imgMain, bsx + 4, bsy + 5 + 27 * i + 1, TITLE_HEIGHT * pct / 100, TITLE_HEIGHT * pct / 100, TITLE_HEIGHT * GameForm.MenuList[i], 31, TITLE_HEIGHT, TITLE_HEIGHT);
+						g.DrawScaledImage(GameForm.imgMain, bsx + 4, bsy + 5 + 27 * i + 1, 18 * pct / 100, 18 * pct / 100, 18 * GameForm.MenuList[i], 31, 18, 18);
 						if (GameForm.MenuSubY == i)
 						{
 							g.SetColor(251, 179, 36);
@@ -228,17 +228,17 @@ namespace form
 
 						// The name is drawn twice, 1 px apart and in two colours, to give a
 						// shadow. The highlighted row swaps its colours.
-						g.DrawString(LF("11,+14,,2"), GameForm.MenuName[GameForm.MenuList[i]], bsx + 5 + 23 - 18 + 6 + 13 + 8, bsy - 25 + 42 + 1 + 27 * i + 1 - TYPE_SAVE_MENU + 4);
+						g.DrawString(LF("11,+14,,2"), GameForm.MenuName[GameForm.MenuList[i]], bsx + 5 + 23 - 18 + 6 + 13 + 8, bsy - 25 + 42 + 1 + 27 * i + 1 - 12 + 4);
 						if (GameForm.MenuSubY == i)
 						{
 							g.SetColor(242, 241, 239);
 						}
 						else
 						{
-							g.SetColor(60, 40, TYPE_TEST);
+							g.SetColor(60, 40, 20);
 						}
 
-						g.DrawString(LF("11,+14,,2"), GameForm.MenuName[GameForm.MenuList[i]], bsx + 5 + 23 - 18 + 6 + 13 + 8, bsy - 25 + 42 + 1 + 27 * i - TYPE_SAVE_MENU + 4);
+						g.DrawString(LF("11,+14,,2"), GameForm.MenuName[GameForm.MenuList[i]], bsx + 5 + 23 - 18 + 6 + 13 + 8, bsy - 25 + 42 + 1 + 27 * i - 12 + 4);
 
 						// Each menu entry counts its items whose "new" flag is 1 or 2. If any are
 						// found, it shows a badge that alternates between two frames every 15
@@ -255,7 +255,7 @@ namespace form
 							}
 							if (cnt > 0)
 							{
-								g.DrawImage(GameForm.imgMain, 0, bsy + TYPE_TEST + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain, 0, bsy + 20 + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 						}
 						// Menu 1 combines flags from both the Kentiku and Taikai lists. Menu 3
@@ -279,7 +279,7 @@ namespace form
 							}
 							if (cnt > 0)
 							{
-								g.DrawImage(GameForm.imgMain, 0, bsy + TYPE_TEST + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain, 0, bsy + 20 + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 						}
 						if (GameForm.MenuList[i] == 2 && GameForm.ModeForm == 0)
@@ -294,7 +294,7 @@ namespace form
 							}
 							if (cnt > 0)
 							{
-								g.DrawImage(GameForm.imgMain, 0, bsy + TYPE_TEST + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain, 0, bsy + 20 + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 						}
 						if (GameForm.MenuList[i] == 3 && GameForm.ModeForm == 0)
@@ -316,7 +316,7 @@ namespace form
 							}
 							if (cnt > 0)
 							{
-								g.DrawImage(GameForm.imgMain, 0, bsy + TYPE_TEST + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain, 0, bsy + 20 + 27 * i - 8, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 						}
 					}
@@ -359,24 +359,24 @@ namespace form
 							g.DrawImage(GameForm.imgItem, (bsx - 78) + 84 + 9, bsy - 51 + 54 + 1 + 27,
 								0 + 13 * GameForm.ItemGraph[GameForm.ItemDevIndex], 0, 13, 13);
 							g.SetColor(30, 30, 30);
-							g.DrawString(LF("11,,+1"), GameForm.ItemName[GameForm.ItemDevIndex], (bsx - 78) + 105 + 9, bsy - 51 + 52 + 15 + 27 - TYPE_SAVE_MENU);
+							g.DrawString(LF("11,,+1"), GameForm.ItemName[GameForm.ItemDevIndex], (bsx - 78) + 105 + 9, bsy - 51 + 52 + 15 + 27 - 12);
 							// ItemDevMax must not be zero, or this integer division throws.
-							g.DrawString(LF("11,,+1"), GameForm.ItemDevNow * 100 / GameForm.ItemDevMax + "%", bsx + 160 - 8, bsy - 51 + 52 + 15 + 27 - TYPE_SAVE_MENU, 4);
+							g.DrawString(LF("11,,+1"), GameForm.ItemDevNow * 100 / GameForm.ItemDevMax + "%", bsx + 160 - 8, bsy - 51 + 52 + 15 + 27 - 12, 4);
 						}
 						bsx = view_.GetGameWidth() - 240 - view_.GetSideSoftWidth() + 78;
 						bsy = view_.GetGameHeight() - 240 + 173 + 21 - 6;
 						g.DrawImage(GameForm.imgInterface[0], bsx, bsy, 0, 120, 159, 49);
 						for (int i = 0; i < 4; i++)
 						{
-							g.DrawImage(GameForm.imgDataIcon, bsx + 0 + 6 + 76 * (i % 2), bsy + 0 + 4 + 24 * (i / 2), TITLE_HEIGHT * i, 17, TITLE_HEIGHT, 15);
+							g.DrawImage(GameForm.imgDataIcon, bsx + 0 + 6 + 76 * (i % 2), bsy + 0 + 4 + 24 * (i / 2), 18 * i, 17, 18, 15);
 							// Each research bar is up to 67 px wide, scaled by point/max. A point
 							// above the maximum overdraws past the track.
 							bsw = (GameForm.KenkyuPoint[i] * 67) / GameForm.KenkyuPointMax[i];
 							g.DrawImage(GameForm.imgInterface[0], bsx + 0 + 7 + 76 * (i % 2), bsy + 0 + 4 + 24 * (i / 2) + 15, 37, 91, 67, 3);
 							g.DrawImage(GameForm.imgInterface[0], bsx + 0 + 7 + 76 * (i % 2), bsy + 0 + 4 + 24 * (i / 2) + 15, 37, 95, bsw, 3);
 							g.SetColor(30, 30, 30);
-							g.DrawString(LF("11,-1,+1"), GameForm.KenkyuName[i], bsx + 0 + 25 + 76 * (i % 2), bsy + 0 + 17 + 24 * (i / 2) - TYPE_SAVE_MENU);
-							GameForm.DrawYen(g, bsx + 0 + 74 + 76 * (i % 2), bsy + 0 + 17 + 24 * (i / 2) - TYPE_TEST, GameForm.KenkyuPoint[i], 0, 1, 1);
+							g.DrawString(LF("11,-1,+1"), GameForm.KenkyuName[i], bsx + 0 + 25 + 76 * (i % 2), bsy + 0 + 17 + 24 * (i / 2) - 12);
+							GameForm.DrawYen(g, bsx + 0 + 74 + 76 * (i % 2), bsy + 0 + 17 + 24 * (i / 2) - 20, GameForm.KenkyuPoint[i], 0, 1, 1);
 						}
 						//ゲーム開催する大会
 						if (GameForm.TaikaiZikkoIndex >= 0)
@@ -386,14 +386,14 @@ namespace form
 							GameForm.DrawHuman(g, bsx + 136, bsy - 26, GameForm.TaikaiFace[GameForm.TaikaiZikkoIndex], GameForm.TaikaiBody[GameForm.TaikaiZikkoIndex], 6);
 							g.DrawImage(GameForm.imgInterface[0], bsx, bsy, 0, 199, 160, 20);
 							g.SetColor(30, 30, 30);
-							g.DrawString(LF("11,,+1"), MyFormBase.LT(GameForm.TaikaiName[GameForm.TaikaiZikkoIndex]), bsx + 0 + 8, bsy + 0 + TITLE_HEIGHT - TYPE_SAVE_MENU);
+							g.DrawString(LF("11,,+1"), MyFormBase.LT(GameForm.TaikaiName[GameForm.TaikaiZikkoIndex]), bsx + 0 + 8, bsy + 0 + 18 - 12);
 							// The weeks remaining count the current week, so the text shows "1
 							// week left" when TaikaiZikkoTimeDay equals TimeDay.
-							g.DrawString(LF("11,,+1"), MyFormBase.LT("あと<0>週", GameForm.TaikaiZikkoTimeDay - GameForm.TimeDay + 1), bsx + 160 - 8, bsy + TITLE_HEIGHT - TYPE_SAVE_MENU, 4);
+							g.DrawString(LF("11,,+1"), MyFormBase.LT("あと<0>週", GameForm.TaikaiZikkoTimeDay - GameForm.TimeDay + 1), bsx + 160 - 8, bsy + 18 - 12, 4);
 						}
 						bsx = 8;
 						bsy = 27;
-						g.DrawImage(GameForm.imgMain, bsx + 3 + 40 + GameForm.KeyAnimeT / 6 % 2 + 13 + TITLE_HEIGHT, bsy + 0 + TYPE_TEST + 27 * GameForm.MenuSubY, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, bsx + 3 + 40 + GameForm.KeyAnimeT / 6 % 2 + 13 + 18, bsy + 0 + 20 + 27 * GameForm.MenuSubY, 66, 0, 18, 20);
 					}
 				}
 				g.SetOrigin(orgX, orgY);
@@ -466,7 +466,7 @@ namespace form
 						if (GameForm.ListMax > GameForm.FormPageNow * 2 + i)
 						{
 
-							GameView.AddTouch(g, TYPE_TEST2, bsx + 5 + (bsw_ + 5) * (i % 2) - 1, bsy - 24 + 49 + (bsh_ + 4) * (i / 2) - 1, bsw_ + 2, bsh_ + 2, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create(TITLE_HEIGHT).Margin(0, 0, 0, 0));
+							GameView.AddTouch(g, 10, bsx + 5 + (bsw_ + 5) * (i % 2) - 1, bsy - 24 + 49 + (bsh_ + 4) * (i / 2) - 1, bsw_ + 2, bsh_ + 2, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create(18).Margin(0, 0, 0, 0));
 
 							g.SetClip(bsx + 0 + 5 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2), (bsw_ * GameForm.MenuTime[1]) / 3, (bsh_ * GameForm.MenuTime[1]) / 3);
 							if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 0)
@@ -476,36 +476,36 @@ namespace form
 								if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 28)
 								{
 									g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.KentikuPointIndex[3]]], (float)(bsx + 0 + 7 + (bsw_ + 5) * (i % 2)), (float)(bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]), 0, 0, GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
-									g.DrawImage(GameForm.imgMain, (float)(bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 8), (float)(bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 15 + 3), 1, 62, 43, 21);
+									g.DrawImage(GameForm.imgMain, (float)(bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 8), (float)(bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 15 + 3), 1, 62, 43, 21);
 								}
 								else
 								{
-									GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+									GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 								}
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -1)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -2)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -3)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -5)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -6)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -7)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -12)
 							{
@@ -515,25 +515,25 @@ namespace form
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -14)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + TYPE_SAVE_MENU + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else
 							{
 								g.SetColor(21, 26, 59);
-								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + i]], bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 30, 48 + (bsh_ + 4) * (i / 2) + 36 - TYPE_SAVE_MENU, 2);
+								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + i]], bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 30, 48 + (bsh_ + 4) * (i / 2) + 36 - 12, 2);
 							}
 							if (GameForm.KentikuBillMax[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 0)
 							{
 								// The number shown is the building's limit minus the count already
 								// placed for its point.
 								bsw = GameForm.KentikuBillMax[GameForm.List[GameForm.FormPageNow * 2 + i]] - GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]];
-								g.DrawImage(GameForm.imgNum, bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 59 - 4 - 20, bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 5 + 34 - 2, 108, 0, 9, TYPE_TEST);
+								g.DrawImage(GameForm.imgNum, bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 59 - 4 - 20, bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 5 + 34 - 2, 108, 0, 9, 20);
 								GameForm.DrawYen(g, bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 59, bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 5 + 34 - 2, bsw, 0, 1, 0);
 							}
 							if (GameForm.KentikuMode[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 2 && GameForm.KentikuMode[GameForm.List[GameForm.FormPageNow * 2 + i]] <= 5
 								&& GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]] == 0)
 							{
-								g.DrawImage(GameForm.imgMain, bsx + 6 + (bsw_ + 5) * (i % 2) + 2, bsy + 0 + (bsh_ + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain, bsx + 6 + (bsw_ + 5) * (i % 2) + 2, bsy + 0 + (bsh_ + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 							if (GameForm.KentikuHakkenNew[GameForm.List[GameForm.FormPageNow * 2 + i]] > 0 && GameForm.KentikuHakkenNew[GameForm.List[GameForm.FormPageNow * 2 + i]] <= 2)
 							{
@@ -543,14 +543,14 @@ namespace form
 								{
 									GameForm.KentikuHakkenNew[GameForm.List[GameForm.FormPageNow * 2 + i]] = 2;
 								}
-								g.DrawImage(GameForm.imgMain, bsx + 6 + (bsw_ + 5) * (i % 2) + 2, bsy + 0 + (bsh_ + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+								g.DrawImage(GameForm.imgMain, bsx + 6 + (bsw_ + 5) * (i % 2) + 2, bsy + 0 + (bsh_ + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 							g.ClearClip();
 
 						}
 						else
 						{
-							GameView.AddTouch(g, TYPE_TEST2, bsx + 0 + 5 + (bsw_ + 5) * (i % 2), bsy - 24 + 49 + (bsh_ + 4) * (i / 2), bsw_, bsh_, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create().Margin(0, 0, 0, 0));
+							GameView.AddTouch(g, 10, bsx + 0 + 5 + (bsw_ + 5) * (i % 2), bsy - 24 + 49 + (bsh_ + 4) * (i / 2), bsw_, bsh_, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create().Margin(0, 0, 0, 0));
 						}
 					}
 					g.SetColor(193, 208, 236);
@@ -579,13 +579,13 @@ namespace form
 					{
 						GameView.AddTouch(g, 3, bsx + 1 + 49 * i, bsy + 1, 49, 20, 0x50000 | i, TouchOption.Create().Margin(2, 2, 30, 0));
 					}
-					g.SetColor(61, 40, TYPE_TEST);
+					g.SetColor(61, 40, 20);
 					if (GameForm.FormX == 0)
 					{
 						g.SetColor(242, 241, 239);
 					}
-					g.DrawString(LF("11,,+1"), "環境", bsx + 0 + 13, bsy - 24 + 41 - TYPE_SAVE_MENU);
-					g.SetColor(61, 40, TYPE_TEST);
+					g.DrawString(LF("11,,+1"), "環境", bsx + 0 + 13, bsy - 24 + 41 - 12);
+					g.SetColor(61, 40, 20);
 					int sinsei = 0;
 					for (int j = 0; j < GameForm.KentikuMax; j++)
 					{
@@ -599,13 +599,13 @@ namespace form
 					}
 					if (sinsei > 0)
 					{
-						g.DrawImage(GameForm.imgMain, bsx + 0 + 13 - 14, bsy - 24 + 41 - 25, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+						g.DrawImage(GameForm.imgMain, bsx + 0 + 13 - 14, bsy - 24 + 41 - 25, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 					}
 					if (GameForm.FormX == 1)
 					{
 						g.SetColor(242, 241, 239);
 					}
-					g.DrawString(LF("11,-2,+1"), "産業A", bsx + 0 + 13 + 48, bsy - 24 + 41 - TYPE_SAVE_MENU);
+					g.DrawString(LF("11,-2,+1"), "産業A", bsx + 0 + 13 + 48, bsy - 24 + 41 - 12);
 					sinsei = 0;
 					for (int j = 0; j < GameForm.KentikuMax; j++)
 					{
@@ -619,14 +619,14 @@ namespace form
 					}
 					if (sinsei > 0)
 					{
-						g.DrawImage(GameForm.imgMain, bsx + 0 + 13 + 48 - 14, bsy - 24 + 41 - 25, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+						g.DrawImage(GameForm.imgMain, bsx + 0 + 13 + 48 - 14, bsy - 24 + 41 - 25, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 					}
-					g.SetColor(61, 40, TYPE_TEST);
+					g.SetColor(61, 40, 20);
 					if (GameForm.FormX == 2)
 					{
 						g.SetColor(242, 241, 239);
 					}
-					g.DrawString(LF("11,-2,+1"), "産業B", bsx + 0 + 13 + 96, bsy - 24 + 41 - TYPE_SAVE_MENU);
+					g.DrawString(LF("11,-2,+1"), "産業B", bsx + 0 + 13 + 96, bsy - 24 + 41 - 12);
 					sinsei = 0;
 					for (int j = 0; j < GameForm.KentikuMax; j++)
 					{
@@ -640,11 +640,11 @@ namespace form
 					}
 					if (sinsei > 0)
 					{
-						g.DrawImage(GameForm.imgMain, bsx + 0 + 13 + 96 - 14, bsy - 24 + 41 - 25, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, TYPE_SAVE_MENU);
+						g.DrawImage(GameForm.imgMain, bsx + 0 + 13 + 96 - 14, bsy - 24 + 41 - 25, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 					}
 					//スクロールボタン
-					GameView.AddTouch(g, 18, bsx - 1 - (loopCounter_ % 20) / 5, bsy + TYPE_TEST, this.apdat_.resCom_.seb[0], 3, TITLE_HEIGHT, TouchOption.Create().Margin(20, 5, 20, 5));
-					GameView.AddTouch(g, 18, bsx - 1 + 147 + (loopCounter_ % 20) / 5, bsy + TYPE_TEST, this.apdat_.resCom_.seb[0], 1, 18, TouchOption.Create().Margin(5, 20, 20, 5));
+					GameView.AddTouch(g, 18, bsx - 1 - (loopCounter_ % 20) / 5, bsy + 20, this.apdat_.resCom_.seb[0], 3, 18, TouchOption.Create().Margin(20, 5, 20, 5));
+					GameView.AddTouch(g, 18, bsx - 1 + 147 + (loopCounter_ % 20) / 5, bsy + 20, this.apdat_.resCom_.seb[0], 1, 18, TouchOption.Create().Margin(5, 20, 20, 5));
 
 					int cx = g.GetOriginX();
 					int cy = g.GetOriginY();
@@ -663,7 +663,7 @@ namespace form
 						if (GameForm.KentikuAisyo[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]] <= 5)
 						{
 							g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]], view_.GetSideSoftWidth() + 6 + 21, view_.GetGameHeight()
-							- 17 + 13 - TYPE_SAVE_MENU);
+							- 17 + 13 - 12);
 							g.DrawImage(GameForm.imgMain, view_.GetSideSoftWidth() + 8,
 								view_.GetGameHeight() - 4 - 14 + 1, 1 + 15 * GameForm.KentikuAisyo[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]]
 							, 84, 15, 15);
@@ -671,12 +671,12 @@ namespace form
 						else
 						{
 							g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]], view_.GetSideSoftWidth() + 8 + 4, view_.GetGameHeight()
-							- 17 + 13 - TYPE_SAVE_MENU);
+							- 17 + 13 - 12);
 						}
 						if (GameForm.KentikuHiyou[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]] > 0)
 						{
 							g.DrawString(MyFormBase.YEN("万", GameForm.KentikuHiyou[GameForm.List[GameForm.FormPageNow * 2 + GameForm.StatusY * 2 + GameForm.StatusX]]), view_.GetGameWidth() - view_.GetSideSoftWidth() - 8 - 4, view_.GetGameHeight()
-							- 17 + 13 - TYPE_SAVE_MENU, 4);
+							- 17 + 13 - 12, 4);
 						}
 					}
 					g.SetOrigin(cx, cy);
@@ -694,7 +694,7 @@ namespace form
 					// The scroll bar range is FormPageMax + 3 rows, with 3 of them visible.
 					GameView.AddTouch(g, 14, bsx + 0 + (bsw_ * 2 + 13) + 2, bsy + 0 - 24 + 46 + 1, 5, bsh_ * 3 + 13, 0x40000, TouchOption.Create(GameForm.FormPageMax + 3, 3, 0x20000).Flag(2));
 					//カーソル
-					g.DrawImage(GameForm.imgMain, bsx - 64 + 122 + (bsw_ + 5) * GameForm.StatusX + GameForm.KeyAnimeT / 5 % 3, bsy - 24 + 80 + (bsh_ + 4) * GameForm.StatusY, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, bsx - 64 + 122 + (bsw_ + 5) * GameForm.StatusX + GameForm.KeyAnimeT / 5 % 3, bsy - 24 + 80 + (bsh_ + 4) * GameForm.StatusY, 66, 0, 18, 20);
 				}
 				//システムメニュー
 				if (GameForm.ModeForm == 2)
@@ -719,8 +719,8 @@ namespace form
 						39, 221, 188, 19
 					};
 					//コンフィグ描画
-					bsx = DEF[MyFormBase.WNDRET_BOX_LEFT] + TYPE_TEST;
-					bsy = DEF[MyFormBase.WNDRET_BOX_TOP] + TYPE_TEST;
+					bsx = DEF[MyFormBase.WNDRET_BOX_LEFT] + 20;
+					bsy = DEF[MyFormBase.WNDRET_BOX_TOP] + 20;
 					int addY = 24;
 					int etcBsx = bsx + 65;
 					int etcRight = DEF[MyFormBase.WNDRET_BOX_RIGHT] - 15;
@@ -769,7 +769,7 @@ namespace form
 							if (i == CONFIG_BGM || i == CONFIG_SE)
 							{
 								g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
-								g.DrawString(value, etcBsx - TYPE_SAVE_MENU, bsy, 4);
+								g.DrawString(value, etcBsx - 12, bsy, 4);
 								GameView.AddTouch(g, 21, ofsx, bsy - 6, etcBsx + 20 - ofsx, addY, 0x20000 | i, TouchOption.Create().ExtendValues(0x10010));
 								GameView.AddTouch(g, 20, etcRight - 20, bsy - 6, 240, addY, 0x20000 | i, TouchOption.Create().ExtendValues(0x10012));
 								// The volume slider drag uses absolute coordinates, so the origin
@@ -808,8 +808,8 @@ namespace form
 									}
 									g.SetColor(30, 30, 30);
 									// The first speed option is greyed out, and its value forced
-									// to 0, until sysSave_.ints[TYPE_TEST2] is non-zero.
-									if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0)
+									// to 0, until sysSave_.ints[10] is non-zero.
+									if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[10] == 0)
 									{
 										g.SetColor(128, 128, 128);
 									}
@@ -843,7 +843,7 @@ namespace form
 										{
 											value_ = (value_ + 1) % 2;
 										}
-										if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[TYPE_TEST2] == 0)
+										if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[10] == 0)
 										{
 											value_ = 0;
 										}
@@ -941,7 +941,7 @@ namespace form
 						g.SetColor(6, 150, 255);
 						g.FillRect(0, 22, ggw, view_.GetGameHeight() - 40 - 22);
 						g.SetColor(161, 211, 238);
-						g.FillRect(8, 30, ggw - TITLE_HEIGHT, view_.GetGameHeight() - 30 - 48);
+						g.FillRect(8, 30, ggw - 18, view_.GetGameHeight() - 30 - 48);
 						g.SetClip(10, 32, ggw - 20, view_.GetGameHeight() - 50);
 						for (int i = 0; i < (view_.GetGameHeight() - 82) / 2; i++)
 						{
@@ -965,39 +965,39 @@ namespace form
 									if (GameForm.MapIndex[X][Y] == 0)
 									{
 										g.DrawImage(GameForm.imgDataIcon, centerX - 4 + X * 4 - Y * 4, centerY + X * 2 + Y * 2 - y - 1
-											, 1, 32, TYPE_TEST2, 9);
+											, 1, 32, 10, 9);
 									}
 									else if (GameForm.MapIndex[X][Y] == 1)
 									{
 										g.DrawImage(GameForm.imgDataIcon, centerX - 4 + X * 4 - Y * 4, centerY + X * 2 + Y * 2 - y - 1
-											, 34, 32, TYPE_TEST2, 9);
+											, 34, 32, 10, 9);
 									}
 									else if (GameForm.MapIndex[X][Y] == 2)
 									{
 										g.DrawImage(GameForm.imgDataIcon, centerX - 4 + X * 4 - Y * 4, centerY + X * 2 + Y * 2 - y - 1
-											, 23, 32, TYPE_TEST2, 9);
+											, 23, 32, 10, 9);
 									}
 									else if (GameForm.MapIndex[X][Y] == 3)
 									{
 										if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[X][Y]]] == 5)
 										{
 											g.DrawImage(GameForm.imgDataIcon, centerX - 4 + X * 4 - Y * 4, centerY + X * 2 + Y * 2 - y - 1
-											, TYPE_SAVE_MENU, 32, TYPE_TEST2, 9);
+											, 12, 32, 10, 9);
 										}
 										else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[X][Y]]] == 1)
 										{
 											g.DrawImage(GameForm.imgDataIcon, centerX - 4 + X * 4 - Y * 4, centerY + X * 2 + Y * 2 - y - 1
-											, 67, 32, TYPE_TEST2, 9);
+											, 67, 32, 10, 9);
 										}
 										else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[X][Y]]] == 3)
 										{
 											g.DrawImage(GameForm.imgDataIcon, centerX - 4 + X * 4 - Y * 4, centerY + X * 2 + Y * 2 - y - 1
-											, 45, 32, TYPE_TEST2, 9);
+											, 45, 32, 10, 9);
 										}
 										else
 										{
 											g.DrawImage(GameForm.imgDataIcon, centerX - 4 + X * 4 - Y * 4, centerY + X * 2 + Y * 2 - y - 1
-											, 56, 32, TYPE_TEST2, 9);
+											, 56, 32, 10, 9);
 										}
 									}
 								}
@@ -1024,7 +1024,7 @@ namespace form
 					{
 						g.SetColor(0, 0, 0);
 						g.FillRect((47 + 52 * (i % 3)) * dsf + gox + (MyFormBase.Jp() ? 0 : -4)
-						, view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (i / 3), 9, 9);
+						, view_.GetGameHeight() - 240 + 180 + 27 + 18 * (i / 3), 9, 9);
 						if (i == 0)
 						{
 							g.SetColor(191, 191, 191);
@@ -1050,7 +1050,7 @@ namespace form
 							g.SetColor(240, 98, 20);
 						}
 						g.FillRect((47 + 52 * (i % 3) + 1) * dsf + gox + (MyFormBase.Jp() ? 0 : -4)
-						, view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (i / 3) + 1, 7, 7);
+						, view_.GetGameHeight() - 240 + 180 + 27 + 18 * (i / 3) + 1, 7, 7);
 					}
 
 
@@ -1062,12 +1062,12 @@ namespace form
 					g.DrawString(title, ggw / 2, centerY - 24, 2);
 					//区画名
 					g.SetColor(5, 103, 255);
-					g.DrawString(LF("11,,+1"), "道路", 60 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-					g.DrawString(LF("11,,+1"), "森林", 60 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
-					g.DrawString(LF("11,,+1"), "住宅 ", 112 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-					g.DrawString(LF("11,,+1"), "湖 ", 112 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
-					g.DrawString(LF("11,,+1"), "ｵﾌｨｽ", 164 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU);
-					g.DrawString(LF("11,,+1"), "会社", 164 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - TYPE_SAVE_MENU);
+					g.DrawString(LF("11,,+1"), "道路", 60 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - 18 - 12);
+					g.DrawString(LF("11,,+1"), "森林", 60 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - 12);
+					g.DrawString(LF("11,,+1"), "住宅 ", 112 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - 18 - 12);
+					g.DrawString(LF("11,,+1"), "湖 ", 112 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - 12);
+					g.DrawString(LF("11,,+1"), "ｵﾌｨｽ", 164 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - 18 - 12);
+					g.DrawString(LF("11,,+1"), "会社", 164 * dsf + gox + (MyFormBase.Jp() ? 0 : -5), view_.GetGameHeight() - 7 - 12);
 					g.SetColor(113, 124, 255);
 					if (touchBuildDrag_)
 					{

@@ -126,7 +126,7 @@ public class ScreenTests
 		Assert.Contains("リスト 2", frame);
 		Assert.Contains("リスト 7", frame);
 		Assert.DoesNotContain("リスト 1", frame);
-		Assert.Equal(Enumerable.Range(2, 6).Select(i => 0x20000 | i), Touches(MyFormBase.TYPE_TEST2).Select(a => a.value_));
+		Assert.Equal(Enumerable.Range(2, 6).Select(i => 0x20000 | i), Touches(10).Select(a => a.value_));
 		Assert.Equal(3, dialog.select_);
 		Assert.Equal(2, dialog.scrollValue_);
 	}

@@ -1,4 +1,3 @@
-using loop = System.Threading;
 using UnityEngine;
 
 namespace form

@@ -46,7 +46,7 @@ namespace form
 				GameForm.DrawWindow(g, 200, 110, 0, "メッセージ");
 				GameForm.DrawBox(g, 26, 90, 213, 148);
 
-				kairo.unity.ui.TextLayout.Draw(g, text_, 26f, 105f, 187f, 32f, kairo.unity.ui.Graphics.GetColorOfRGB(6, 6, 6), 6, 34);
+				kairo.unity.ui.TextLayout.Draw(g, text_, 26f, 105f, 187f, 32f, Graphics.GetColorOfRGB(6, 6, 6), 6, 34);
 
 				// Type 7 keeps its buttons hidden until saveState_ reaches 2. Types 1 and 2 always
 				// show them.
@@ -72,12 +72,12 @@ namespace form
 						int x = (120 - (selectButtons_.Length - 1) * buttonPitch / 2) + i * buttonPitch;
 						if (i == select_)
 						{
-							g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(254, 255, 71));
+							g.SetColor(Graphics.GetColorOfRGB(254, 255, 71));
 							// The highlight is 9 px wider than the touch box on each side: 5 px of
 							// padding plus 4 px of border.
-							g.FillRect((float)x - buttonWidth / 2f - 5f - 4f, 153f, buttonWidth + 10f + 8f, 16f);
+							g.FillRect(x - buttonWidth / 2f - 5f - 4f, 153f, buttonWidth + 10f + 8f, 16f);
 						}
-						g.SetColor(kairo.unity.ui.Graphics.GetColorOfRGB(7, 7, 7));
+						g.SetColor(Graphics.GetColorOfRGB(7, 7, 7));
 						g.DrawString(selectButtons_[i], x, 155f, 2);
 						// A single button is registered without a rectangle, so any touch counts
 						// as that button. With several buttons, each gets its own box whose value
@@ -88,7 +88,7 @@ namespace form
 						}
 						else
 						{
-							GameView.AddTouch(g, 2, (int)((float)x - buttonWidth / 2f - 5f), 154, (int)(buttonWidth + 10f), 14, 0x20000 + i);
+							GameView.AddTouch(g, 2, (int)(x - buttonWidth / 2f - 5f), 154, (int)(buttonWidth + 10f), 14, 0x20000 + i);
 						}
 					}
 				}
@@ -133,7 +133,7 @@ namespace form
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				g.SetColor(159, 189, 255);
-				g.FillRect(24f, (float)(106 + 18 * GameForm.StatusY - 13), 189f, 14f);
+				g.FillRect(24f, 106 + 18 * GameForm.StatusY - 13, 189f, 14f);
 				// When the cursor row or the scroll offset in GameForm no longer matches select_
 				// and scrollValue_, both are rebuilt from GameForm. The invariant is select_ =
 				// StatusY + scrollValue_.
@@ -149,7 +149,7 @@ namespace form
 					// leaves the remaining rows empty.
 					if (GameForm.FormY + i < GameForm.ListMax)
 					{
-						g.DrawString("リスト " + GameForm.List[GameForm.FormY + i], 28f, (float)(106 + 18 * i - 12));
+						g.DrawString("リスト " + GameForm.List[GameForm.FormY + i], 28f, 106 + 18 * i - 12);
 						GameView.AddTouch(g, 10, 24, 106 + 18 * i - 13 - 2, 189, 18, 0x20000 | scrollValue_ + i, TouchOption.Create(18).Margin(20, 20, 0, 0));
 					}
 				}
@@ -475,8 +475,8 @@ namespace form
 								// KentikuPointIndex[3] in place of their own.
 								if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 28)
 								{
-									g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.KentikuPointIndex[3]]], (float)(bsx + 0 + 7 + (bsw_ + 5) * (i % 2)), (float)(bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]), 0, 0, GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
-									g.DrawImage(GameForm.imgMain, (float)(bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 8), (float)(bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 15 + 3), 1, 62, 43, 21);
+									g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.KentikuPointIndex[3]]], bsx + 0 + 7 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]], 0, 0, GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
+									g.DrawImage(GameForm.imgMain, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 8, bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 15 + 3, 1, 62, 43, 21);
 								}
 								else
 								{

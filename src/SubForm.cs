@@ -108,8 +108,8 @@ namespace form
 				// behind the save menu, so a tap outside its items still reaches touch type 4 with
 				// value 22.
 				GameView.AddTouch(g, 4, -1000, -1000, 2000, 2000, 22);
-				string[] mls = { "続きから", "最初から", "削除する" };
-				DrawMenu(g, mls, 150, 160, GameForm.StatusY);
+				string[] items = { "続きから", "最初から", "削除する" };
+				DrawMenu(g, items, 150, 160, GameForm.StatusY);
 			}
 			else if (type_ == 0 || type_ == 5 || type_ == 6 || type_ == 8)
 			{
@@ -401,8 +401,8 @@ namespace form
 				{
 					bsx = 48;
 					bsy = 29;
-					int bsw_ = 64;
-					int bsh_ = 48;
+					int panelW = 64;
+					int panelH = 48;
 					GameForm.MenuTime[1]++;
 					if (GameForm.MenuTime[1] > 3)
 					{
@@ -427,13 +427,12 @@ namespace form
 					}
 					for (int i = 0; i < 6; i++)
 					{
-						int hh = 180;
-						Graphics panelG = g;
+						int alpha = 180;
 						// The cursor slot is StatusY*2 + StatusX, which is a grid of 2 columns by
 						// 3 rows.
 						if (i == GameForm.StatusY * 2 + GameForm.StatusX)
 						{
-							g.DrawImage(GameForm.imgInterface[5], bsx + 0 + 3 + (bsw_ + 5) * (i % 2) + 2, bsy + 0 - 24 + 46 + 1 + (bsh_ + 4) * (i / 2) + 2
+							g.DrawImage(GameForm.imgInterface[5], bsx + 0 + 3 + (panelW + 5) * (i % 2) + 2, bsy + 0 - 24 + 46 + 1 + (panelH + 4) * (i / 2) + 2
 							, 0
 							, 0
 							, 64
@@ -442,98 +441,98 @@ namespace form
 						}
 						else
 						{
-							panelG.SetColor(Graphics.GetColorOfRGB(247, 247, 247));
-							panelG.SetRenderMode(1, hh, 255 - hh);
-							panelG.FillRect(bsx + 0 + 3 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 46 + 1 + (bsh_ + 4) * (i / 2), (bsw_ + 4) * GameForm.MenuTime[1] / 3, (bsh_ + 3) * GameForm.MenuTime[1] / 3);
-							panelG.SetRenderMode(0, 255, 0);
+							g.SetColor(Graphics.GetColorOfRGB(247, 247, 247));
+							g.SetRenderMode(1, alpha, 255 - alpha);
+							g.FillRect(bsx + 0 + 3 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 46 + 1 + (panelH + 4) * (i / 2), (panelW + 4) * GameForm.MenuTime[1] / 3, (panelH + 3) * GameForm.MenuTime[1] / 3);
+							g.SetRenderMode(0, 255, 0);
 						}
 						g.SetColor(215, 222, 234);
-						g.DrawRect(bsx + 0 + 2 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 46 + 0 + (bsh_ + 4) * (i / 2), (bsw_ + 5) * GameForm.MenuTime[1] / 3, (bsh_ + 4) * GameForm.MenuTime[1] / 3);
+						g.DrawRect(bsx + 0 + 2 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 46 + 0 + (panelH + 4) * (i / 2), (panelW + 5) * GameForm.MenuTime[1] / 3, (panelH + 4) * GameForm.MenuTime[1] / 3);
 						g.SetColor(248, 249, 251);
 						if (i / 2 < 2)
 						{
-							g.DrawRect(bsx + 0 + 3 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 46 + 1 + (bsh_ + 4) * (i / 2), (bsw_ + 3) * GameForm.MenuTime[1] / 3, (bsh_ + 2) * GameForm.MenuTime[1] / 3);
+							g.DrawRect(bsx + 0 + 3 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 46 + 1 + (panelH + 4) * (i / 2), (panelW + 3) * GameForm.MenuTime[1] / 3, (panelH + 2) * GameForm.MenuTime[1] / 3);
 						}
 						else
 						{
-							g.DrawRect(bsx + 0 + 3 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 46 + 1 + (bsh_ + 4) * (i / 2), (bsw_ + 3) * GameForm.MenuTime[1] / 3, (bsh_ + 3) * GameForm.MenuTime[1] / 3);
+							g.DrawRect(bsx + 0 + 3 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 46 + 1 + (panelH + 4) * (i / 2), (panelW + 3) * GameForm.MenuTime[1] / 3, (panelH + 3) * GameForm.MenuTime[1] / 3);
 						}
 						g.SetColor(248, 249, 251);
-						g.DrawRect(bsx + 0 + 4 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 46 + 2 + (bsh_ + 4) * (i / 2), (bsw_ + 1) * GameForm.MenuTime[1] / 3, (bsh_ + 1) * GameForm.MenuTime[1] / 3);
+						g.DrawRect(bsx + 0 + 4 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 46 + 2 + (panelH + 4) * (i / 2), (panelW + 1) * GameForm.MenuTime[1] / 3, (panelH + 1) * GameForm.MenuTime[1] / 3);
 						// A slot is filled only when the list has an entry at page offset
 						// FormPageNow*2 + i. Empty slots still get a touch area, added in the else
 						// branch.
 						if (GameForm.ListMax > GameForm.FormPageNow * 2 + i)
 						{
 
-							GameView.AddTouch(g, 10, bsx + 5 + (bsw_ + 5) * (i % 2) - 1, bsy - 24 + 49 + (bsh_ + 4) * (i / 2) - 1, bsw_ + 2, bsh_ + 2, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create(18).Margin(0, 0, 0, 0));
+							GameView.AddTouch(g, 10, bsx + 5 + (panelW + 5) * (i % 2) - 1, bsy - 24 + 49 + (panelH + 4) * (i / 2) - 1, panelW + 2, panelH + 2, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create(18).Margin(0, 0, 0, 0));
 
-							g.SetClip(bsx + 0 + 5 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2), (bsw_ * GameForm.MenuTime[1]) / 3, (bsh_ * GameForm.MenuTime[1]) / 3);
+							g.SetClip(bsx + 0 + 5 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2), (panelW * GameForm.MenuTime[1]) / 3, (panelH * GameForm.MenuTime[1]) / 3);
 							if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 0)
 							{
 								// Buildings with point 28 use the image of the building at
 								// KentikuPointIndex[3] in place of their own.
 								if (GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]] == 28)
 								{
-									g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.KentikuPointIndex[3]]], bsx + 0 + 7 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]], 0, 0, GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
-									g.DrawImage(GameForm.imgMain, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 8, bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 15 + 3, 1, 62, 43, 21);
+									g.DrawImage(GameForm.imgBill[GameForm.KentikuGraph[GameForm.KentikuPointIndex[3]]], bsx + 0 + 7 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]], 0, 0, GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
+									g.DrawImage(GameForm.imgMain, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 8, bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 15 + 3, 1, 62, 43, 21);
 								}
 								else
 								{
-									GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+									GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 								}
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -1)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -2)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -3)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -5)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -6)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -7)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -12)
 							{
-								g.DrawImage(GameForm.imgSeason, bsx + 0 + 7 + (bsw_ + 5) * (i % 2), bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]
+								g.DrawImage(GameForm.imgSeason, bsx + 0 + 7 + (panelW + 5) * (i % 2), bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 48 - 2 - GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]
 										, GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][0], GameForm.KentikuShort[GameForm.List[GameForm.FormPageNow * 2 + i]][1]
 									, GameForm.KentikuHX[GameForm.List[GameForm.FormPageNow * 2 + i]], GameForm.KentikuHY[GameForm.List[GameForm.FormPageNow * 2 + i]]);
 							}
 							else if (GameForm.KentikuGraph[GameForm.List[GameForm.FormPageNow * 2 + i]] == -14)
 							{
-								GameForm.DrawBillSample(g, bsx + 0 + 5 + (bsw_ + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
+								GameForm.DrawBillSample(g, bsx + 0 + 5 + (panelW + 5) * (i % 2) + 2 - GameForm.KentikuZX[GameForm.List[GameForm.FormPageNow * 2 + i]], bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 12 + 8 - GameForm.KentikuZY[GameForm.List[GameForm.FormPageNow * 2 + i]] - 4, GameForm.List[GameForm.FormPageNow * 2 + i]);
 							}
 							else
 							{
 								g.SetColor(21, 26, 59);
-								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + i]], bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 30, 48 + (bsh_ + 4) * (i / 2) + 36 - 12, 2);
+								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormPageNow * 2 + i]], bsx + 0 + 7 + (panelW + 5) * (i % 2) + 30, 48 + (panelH + 4) * (i / 2) + 36 - 12, 2);
 							}
 							if (GameForm.KentikuBillMax[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 0)
 							{
 								// The number shown is the building's limit minus the count already
 								// placed for its point.
 								bsw = GameForm.KentikuBillMax[GameForm.List[GameForm.FormPageNow * 2 + i]] - GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]];
-								g.DrawImage(GameForm.imgNum, bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 59 - 4 - 20, bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 5 + 34 - 2, 108, 0, 9, 20);
-								GameForm.DrawYen(g, bsx + 0 + 7 + (bsw_ + 5) * (i % 2) + 59, bsy + 0 - 24 + 49 + (bsh_ + 4) * (i / 2) + 5 + 34 - 2, bsw, 0, 1, 0);
+								g.DrawImage(GameForm.imgNum, bsx + 0 + 7 + (panelW + 5) * (i % 2) + 59 - 4 - 20, bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 5 + 34 - 2, 108, 0, 9, 20);
+								GameForm.DrawYen(g, bsx + 0 + 7 + (panelW + 5) * (i % 2) + 59, bsy + 0 - 24 + 49 + (panelH + 4) * (i / 2) + 5 + 34 - 2, bsw, 0, 1, 0);
 							}
 							if (GameForm.KentikuMode[GameForm.List[GameForm.FormPageNow * 2 + i]] >= 2 && GameForm.KentikuMode[GameForm.List[GameForm.FormPageNow * 2 + i]] <= 5
 								&& GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormPageNow * 2 + i]]] == 0)
 							{
-								g.DrawImage(GameForm.imgMain, bsx + 6 + (bsw_ + 5) * (i % 2) + 2, bsy + 0 + (bsh_ + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
+								g.DrawImage(GameForm.imgMain, bsx + 6 + (panelW + 5) * (i % 2) + 2, bsy + 0 + (panelH + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 							if (GameForm.KentikuHakkenNew[GameForm.List[GameForm.FormPageNow * 2 + i]] > 0 && GameForm.KentikuHakkenNew[GameForm.List[GameForm.FormPageNow * 2 + i]] <= 2)
 							{
@@ -543,26 +542,26 @@ namespace form
 								{
 									GameForm.KentikuHakkenNew[GameForm.List[GameForm.FormPageNow * 2 + i]] = 2;
 								}
-								g.DrawImage(GameForm.imgMain, bsx + 6 + (bsw_ + 5) * (i % 2) + 2, bsy + 0 + (bsh_ + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
+								g.DrawImage(GameForm.imgMain, bsx + 6 + (panelW + 5) * (i % 2) + 2, bsy + 0 + (panelH + 4) * (i / 2) + 26, 0 + 23 * (GameForm.KeyAnimeT / 15 % 2), 49, 23, 12);
 							}
 							g.ClearClip();
 
 						}
 						else
 						{
-							GameView.AddTouch(g, 10, bsx + 0 + 5 + (bsw_ + 5) * (i % 2), bsy - 24 + 49 + (bsh_ + 4) * (i / 2), bsw_, bsh_, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create().Margin(0, 0, 0, 0));
+							GameView.AddTouch(g, 10, bsx + 0 + 5 + (panelW + 5) * (i % 2), bsy - 24 + 49 + (panelH + 4) * (i / 2), panelW, panelH, 0x20000 | scrollValue_ * 2 + i, TouchOption.Create().Margin(0, 0, 0, 0));
 						}
 					}
 					g.SetColor(193, 208, 236);
 					g.DrawRect(bsx - 2, bsy - 1, 153, 183);
 					g.SetColor(89, 97, 116);
-					g.DrawRect(bsx - 1, bsy + 22, ((bsw_ * 2 + 19 + 1 + 3) * GameForm.MenuTime[0] / 3), (((bsh_ + 4) * 3 + 24 - 22 + 1) * GameForm.MenuTime[0] / 3));
+					g.DrawRect(bsx - 1, bsy + 22, ((panelW * 2 + 19 + 1 + 3) * GameForm.MenuTime[0] / 3), (((panelH + 4) * 3 + 24 - 22 + 1) * GameForm.MenuTime[0] / 3));
 					g.SetColor(215, 222, 234);
-					g.DrawRect(bsx + 1, bsy + 1 + 1, (bsw_ * 2 + 18 - 2 + 3) * GameForm.MenuTime[0] / 3, ((bsh_ + 4) * 3 + 24 - 2) * GameForm.MenuTime[0] / 3 - 1);
+					g.DrawRect(bsx + 1, bsy + 1 + 1, (panelW * 2 + 18 - 2 + 3) * GameForm.MenuTime[0] / 3, ((panelH + 4) * 3 + 24 - 2) * GameForm.MenuTime[0] / 3 - 1);
 					g.SetColor(215, 222, 234);
-					g.DrawRect(bsx, bsy + 1, (bsw_ * 2 + 18 + 3) * GameForm.MenuTime[0] / 3, ((bsh_ + 4) * 3 + 24) * GameForm.MenuTime[0] / 3 - 1);
+					g.DrawRect(bsx, bsy + 1, (panelW * 2 + 18 + 3) * GameForm.MenuTime[0] / 3, ((panelH + 4) * 3 + 24) * GameForm.MenuTime[0] / 3 - 1);
 					g.SetColor(215, 222, 234);
-					g.FillRect(bsx + 0 + (bsw_ * 2 + 13), bsy - 24 + 46 + 1, 7, bsh_ * 3 + 13 - 1);
+					g.FillRect(bsx + 0 + (panelW * 2 + 13), bsy - 24 + 46 + 1, 7, panelH * 3 + 13 - 1);
 					//下部色
 					g.SetColor(66, 75, 95);
 					g.FillRect(bsx - 2, bsy + 181, 154, 3);
@@ -682,7 +681,7 @@ namespace form
 					g.SetOrigin(cx, cy);
 
 					g.SetColor(83, 69, 26);
-					g.FillRect((bsx + 0 + (bsw_ * 2 + 13) + 2), (bsy + 0 - 24 + 46 + 1), 5, (bsh_ * 3 + 13 - 1));
+					g.FillRect((bsx + 0 + (panelW * 2 + 13) + 2), (bsy + 0 - 24 + 46 + 1), 5, (panelH * 3 + 13 - 1));
 
 					// Paging state is synchronised here. select_ follows the rule StatusY*2 +
 					// page*2 + StatusX.
@@ -692,21 +691,21 @@ namespace form
 						select_ = GameForm.StatusY * 2 + scrollValue_ * 2 + GameForm.StatusX;
 					}
 					// The scroll bar range is FormPageMax + 3 rows, with 3 of them visible.
-					GameView.AddTouch(g, 14, bsx + 0 + (bsw_ * 2 + 13) + 2, bsy + 0 - 24 + 46 + 1, 5, bsh_ * 3 + 13, 0x40000, TouchOption.Create(GameForm.FormPageMax + 3, 3, 0x20000).Flag(2));
+					GameView.AddTouch(g, 14, bsx + 0 + (panelW * 2 + 13) + 2, bsy + 0 - 24 + 46 + 1, 5, panelH * 3 + 13, 0x40000, TouchOption.Create(GameForm.FormPageMax + 3, 3, 0x20000).Flag(2));
 					//カーソル
-					g.DrawImage(GameForm.imgMain, bsx - 64 + 122 + (bsw_ + 5) * GameForm.StatusX + GameForm.KeyAnimeT / 5 % 3, bsy - 24 + 80 + (bsh_ + 4) * GameForm.StatusY, 66, 0, 18, 20);
+					g.DrawImage(GameForm.imgMain, bsx - 64 + 122 + (panelW + 5) * GameForm.StatusX + GameForm.KeyAnimeT / 5 % 3, bsy - 24 + 80 + (panelH + 4) * GameForm.StatusY, 66, 0, 18, 20);
 				}
 				//システムメニュー
 				if (GameForm.ModeForm == 2)
 				{
-					string[] str = { "セーブ", "設定変更", "遊び方", "ハイスコア", "ｹﾞｰﾑ終了" };
+					string[] items = { "セーブ", "設定変更", "遊び方", "ハイスコア", "ｹﾞｰﾑ終了" };
 					// The system menu is pushed up so that its five rows, 27 px each plus 3, stay
 					// on screen.
-					if (TSubMenuY + (3 + str.Length * 27) > view_.GetGameHeight())
+					if (TSubMenuY + (3 + items.Length * 27) > view_.GetGameHeight())
 					{
-						TSubMenuY = view_.GetGameHeight() - (3 + str.Length * 27);
+						TSubMenuY = view_.GetGameHeight() - (3 + items.Length * 27);
 					}
-					DrawMenu(g, str, TSubMenuX, TSubMenuY, GameForm.StatusY);
+					DrawMenu(g, items, TSubMenuX, TSubMenuY, GameForm.StatusY);
 				}
 				//設定
 				if (GameForm.ModeForm == 3)
@@ -778,8 +777,8 @@ namespace form
 							}
 							else
 							{
-								int sameNum = CONFIG_VALUE_NAMES[i].Length;
-								for (int j = 0; j < sameNum; j++)
+								int optionCount = CONFIG_VALUE_NAMES[i].Length;
+								for (int j = 0; j < optionCount; j++)
 								{
 									int[] xy = apdat_.GetEvenlyDivisionArea(etcBsx, etcRight, 2, j, 2);
 									bool highlight = false;
@@ -818,43 +817,43 @@ namespace form
 										g.SetColor(128, 128, 128);
 									}
 									g.DrawString(CONFIG_VALUE_NAMES[i][j], xy[0] + (xy[1] - xy[0]) / 2, bsy, 2);
-									int value_ = 0;
+									int optionValue = 0;
 									if (i == CONFIG_ORIENTATION)
 									{
 										if (j == 0)
 										{
-											value_ = -1;
+											optionValue = -1;
 										}
 										else
 										{
-											value_ = app_.GetOrientation();
+											optionValue = app_.GetOrientation();
 										}
 										// In the trial version the first orientation option keeps
 										// the current orientation and does not write -1.
 										if (i == CONFIG_ORIENTATION && j == 0 && Config.TRIAL_VERSION)
 										{
-											value_ = app_.GetOrientation();
+											optionValue = app_.GetOrientation();
 										}
 									}
 									else
 									{
-										value_ = j;
+										optionValue = j;
 										if (CONFIG_VALUE_REVERSE[i])
 										{
-											value_ = (value_ + 1) % 2;
+											optionValue = (optionValue + 1) % 2;
 										}
 										if (i == CONFIG_SPEED && j == 0 && apdat_.sysSave_.ints[10] == 0)
 										{
-											value_ = 0;
+											optionValue = 0;
 										}
 									}
 									if (j == 0)
 									{
-										GameView.AddTouch(g, 6, ofsx, bsy - 6, xy[1] + 2 - ofsx, addY, Tv(CONFIG_VALUES[i], value_), TouchOption.Create().ExtendValues(0x20000 | i));
+										GameView.AddTouch(g, 6, ofsx, bsy - 6, xy[1] + 2 - ofsx, addY, Tv(CONFIG_VALUES[i], optionValue), TouchOption.Create().ExtendValues(0x20000 | i));
 									}
 									else
 									{
-										GameView.AddTouch(g, 6, xy[0] - 2, bsy - 6, 240, addY, Tv(CONFIG_VALUES[i], value_), TouchOption.Create().ExtendValues(0x20000 | i));
+										GameView.AddTouch(g, 6, xy[0] - 2, bsy - 6, 240, addY, Tv(CONFIG_VALUES[i], optionValue), TouchOption.Create().ExtendValues(0x20000 | i));
 									}
 								}
 								apdat_.resCom_.DrawSeb(g, etcBsx - 7 - loopCounter_ % 20 / 5, bsy + 4, 0, 3);

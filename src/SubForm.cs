@@ -725,9 +725,9 @@ namespace form
 					int etcRight = DEF[MyFormBase.WNDRET_BOX_RIGHT] - 15;
 					for (int i = 0; i < 6; i++)
 					{
-						// In languages other than en-US and ja-JP, row 4 is skipped. Its y step is
-						// cancelled so that the rows after it close the gap.
-						if (Language.GetLanguageCode() != "en-US" && Language.GetLanguageCode() != "ja-JP" && i == 4)
+						// In languages other than en-US and ja-JP, the currency row is skipped. Its y step
+						// is cancelled so that the rows after it close the gap.
+						if (Language.GetLanguageCode() != "en-US" && Language.GetLanguageCode() != "ja-JP" && i == CONFIG_CURRENCY)
 						{
 							bsy -= addY;
 						}
